@@ -47,4 +47,31 @@ namespace TouchControlsKit
         internal string myName;
         internal float axisX, axisY;
     }
+
+    /// <summary>
+    /// Touchpad controller: each frame its axes are the sum of the frame's touch moves times sensitivity.
+    /// </summary>
+    public class TouchController : MonoBehaviour
+    {
+        // 0.1: a 10-pixel move is axis 1.
+        public float sensitivity = 0.1f;
+        internal ControllerData data;
+
+        void Awake()
+        {
+            data.myName = gameObject.name;
+            InputManager.controllers[data.myName] = this;
+        }
+
+        void Update()
+        {
+            data.axisX = 0f;
+            data.axisY = 0f;
+            foreach (Touch touch in Input.touches)
+            {
+                data.axisX += touch.deltaPosition.x * sensitivity;
+                data.axisY += touch.deltaPosition.y * sensitivity;
+            }
+        }
+    }
 }
