@@ -48,12 +48,13 @@ public class GameTests {
 	public void PauseResumeRestartAndMenu () {
 		Run ("hold Escape", "frames 1", "release Escape");
 		GameObject player = Find ("Player");
+		Behaviour[] controls = { player.GetComponent<Examples.FirstPersonExample> (), player.GetComponent<FPSInputController> (), player.GetComponent<Health_Controller> () };
 		Assert.Equal (0, Time.timeScale);
 		Assert.True (Drawn ("texture PauseDialogue"));
-		Assert.False (player.GetComponent<Examples.FirstPersonExample> ().enabled || player.GetComponent<FPSInputController> ().enabled || player.GetComponent<Health_Controller> ().enabled);
+		Assert.All (controls, c => Assert.False (c.enabled));
 		Run ("click 600 300", "frames 1");
 		Assert.Equal (1, Time.timeScale);
-		Assert.True (player.GetComponent<Examples.FirstPersonExample> ().enabled && player.GetComponent<FPSInputController> ().enabled && player.GetComponent<Health_Controller> ().enabled);
+		Assert.All (controls, c => Assert.True (c.enabled));
 		Run ("click 30 40", "frames 1", "click 600 380", "frames 1");
 		Assert.Equal (2, Printed ("Level 1 loaded"));
 		Run ("click 30 40", "frames 1", "click 600 460", "frames 1");
@@ -62,9 +63,10 @@ public class GameTests {
 
 	[Fact]
 	public void HealthDrainsAndBlurGrows () {
-		float health = Health_Controller.playerHealth, blur = BlurOptimized.blurSize;
+		float blur = BlurOptimized.blurSize;
+		Assert.Equal (999.5f, Health_Controller.playerHealth);
 		Run ("frames 60");
-		Assert.Equal (health - 30, Health_Controller.playerHealth);
+		Assert.Equal (969.5f, Health_Controller.playerHealth);
 		Assert.Equal (blur + 0.15f, BlurOptimized.blurSize, 3);
 	}
 
@@ -73,7 +75,8 @@ public class GameTests {
 		Run ("hold UpArrow", "frames 200");
 		Assert.Equal (1, Printed ("Player"));
 		Assert.Equal (1000, Health_Controller.playerHealth);
-		Assert.False (Find ("Main Camera").GetComponent<Blur_Increase> ().enabled || Find ("Main Camera").GetComponent<BlurOptimized> ().enabled);
+		GameObject camera = Find ("Main Camera");
+		Assert.False (camera.GetComponent<Blur_Increase> ().enabled || camera.GetComponent<BlurOptimized> ().enabled);
 		Assert.False (Drawn ("texture Complete"));
 		Run ("frames 180");
 		Assert.True (Drawn ("texture Complete"));
@@ -128,10 +131,15 @@ public class GameTests {
 
 	[Fact]
 	public void TouchTurnsAndPitchesThePlayer () {
-		Run ("touch 500 300 10 0", "frames 1");
+		// After a reload, so the touchpad must still answer.
+		Run ("level 1", "touch 500 300 10 0", "frames 1");
 		Assert.Equal (12, Find ("Player").transform.localEulerAngles.y, 3);
 		Run ("touch 500 300 0 10", "frames 10");
 		Assert.Equal (300, Find ("Player").transform.localEulerAngles.x, 3);
+		// The pitch is held at its clamp: one frame down leaves 48 degrees.
+		Run ("touch 500 300 0 -10", "frames 1");
+		Assert.Equal (312, Find ("Player").transform.localEulerAngles.x, 3);
+		Assert.Equal (0, InputManager.GetAxis ("Joystick", "Vertical"));
 	}
 
 	[Fact]
@@ -192,12 +200,5 @@ public class GameTests {
 		Assert.Equal (2, Printed ("Interstitial shown"));
 		Run ("release Escape", "click 600 300", "frames 185");
 		Assert.True (Drawn ("texture GameOver"));
-	}
-
-	[Fact]
-	public void PitchStaysAtItsClampAndUnknownControllersAnswerZero () {
-		Run ("touch 500 300 0 10", "frames 20", "touch 500 300 0 -10", "frames 1");
-		Assert.Equal (312, Find ("Player").transform.localEulerAngles.x, 3);
-		Assert.Equal (0, InputManager.GetAxis ("Joystick", "Vertical"));
 	}
 }

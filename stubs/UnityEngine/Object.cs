@@ -102,7 +102,6 @@ namespace UnityEngine {
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.Euler (0, 0, 0);
 		internal List<Transform> children = new List<Transform> ();
-		Transform parentTransform;
 
 		public Vector3 localEulerAngles {
 			get { return rotation.eulerAngles; }
@@ -110,8 +109,7 @@ namespace UnityEngine {
 		}
 
 		public Transform parent {
-			get { return parentTransform; }
-			set { parentTransform = value; value.children.Add (this); }
+			set { value.children.Add (this); }
 		}
 
 		public void Rotate (float x, float y, float z) {
