@@ -26,7 +26,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in fresh) Send (b, "Start");
 			if (Time.timeScale > 0) {
 				SendAll ("FixedUpdate");
-				foreach (GameObject obj in objects.ToArray ()) {
+				foreach (GameObject obj in objects) {
 					Rigidbody body = obj.GetComponent<Rigidbody> ();
 					if (obj.activeSelf && body != null) obj.transform.position += body.velocity * Time.deltaTime;
 				}
@@ -72,8 +72,10 @@ namespace UnityEngine {
 		// Two active colliders whose centres come closer than their radii's sum start touching.
 		static void Contacts () {
 			List<Collider> colliders = new List<Collider> ();
-			foreach (GameObject obj in objects)
-				if (obj.activeSelf && obj.GetComponent<Collider> () != null) colliders.Add (obj.GetComponent<Collider> ());
+			foreach (GameObject obj in objects) {
+				Collider collider = obj.GetComponent<Collider> ();
+				if (obj.activeSelf && collider != null) colliders.Add (collider);
+			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
