@@ -13,9 +13,9 @@ public class Blur_Increase : MonoBehaviour {
 	void Update () {
 
 		// These steps run once per frame, not per second. At 60 fps, health drops by 30 each
-		// second.
-		Health_Controller.playerHealth -= 0.5f;
-		BlurOptimized.blurSize += 0.0025f;
+		// second. They follow the time scale, so they stop while the game is paused.
+		Health_Controller.playerHealth -= 0.5f * Time.timeScale;
+		BlurOptimized.blurSize += 0.0025f * Time.timeScale;
 		}
 
 

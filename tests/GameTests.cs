@@ -68,6 +68,10 @@ public class GameTests {
 		Run ("frames 60");
 		Assert.Equal (969.5f, Health_Controller.playerHealth);
 		Assert.Equal (blur + 0.15f, BlurOptimized.blurSize, 3);
+		// Paused from the first frame's GUI pass on, neither moves.
+		Run ("hold Escape", "frames 60");
+		Assert.Equal (969f, Health_Controller.playerHealth);
+		Assert.Equal (blur + 0.1525f, BlurOptimized.blurSize, 3);
 	}
 
 	[Fact]
