@@ -34,7 +34,7 @@ public class ShellDrop : MonoBehaviour {
 			audiosource.PlayOneShot(Sounds[Random.Range(0, Sounds.Length)]);
 		}
 		if(ParticleHit){
-			GameObject particle = Instantiate(ParticleHit, transform.position, transform.rotation) as GameObject;
+			GameObject particle = Instantiate(ParticleHit, transform.position, transform.rotation);
 			Destroy(particle, 3);
 		}
 	}
