@@ -8,18 +8,18 @@ public class level2_Clear : MonoBehaviour {
 	public GameObject inst3;
 	public GameObject inst4;
 
-	GameObject[] zombiee;
+	GameObject[] zombies;
 
-	int zombieecount;
+	int zombieCount;
 	void Start () {
 
 		inst1.SetActive (true);
 		inst2.SetActive (true);
 		inst3.SetActive (true);
 		inst4.SetActive (true);
-		//count zombee in level 2
-		zombiee = GameObject.FindGameObjectsWithTag ("Enemy");
-		zombieecount = zombiee.Length;
+		//count zombies in level 2
+		zombies = GameObject.FindGameObjectsWithTag ("Enemy");
+		zombieCount = zombies.Length;
 
 	}
 	
@@ -27,8 +27,8 @@ public class level2_Clear : MonoBehaviour {
 	void Update () {
 
 		// The tagged enemies are counted anew each frame, so dead ones drop out of the count.
-		zombiee = GameObject.FindGameObjectsWithTag ("Enemy");
-		zombieecount = zombiee.Length;
+		zombies = GameObject.FindGameObjectsWithTag ("Enemy");
+		zombieCount = zombies.Length;
 
 	}
 	void OnGUI(){
@@ -46,7 +46,7 @@ public class level2_Clear : MonoBehaviour {
 
 
 		// The level is cleared as soon as no object tagged Enemy remains.
-		if (zombieecount == 0){
+		if (zombieCount == 0){
 
 
 			GameGraphics.level_clear = true;

@@ -11,7 +11,7 @@ public class wave_controller : MonoBehaviour {
 
 
 	public int enemycount;
-	GameObject[] Enemye;
+	GameObject[] enemies;
 
 	public static bool wave1;
 	public static bool wave2;
@@ -28,15 +28,15 @@ public class wave_controller : MonoBehaviour {
 		spawn1.SetActive (true);
 
 
-		Enemye = GameObject.FindGameObjectsWithTag ("Enemy");
-		enemycount = Enemye.Length;
+		enemies = GameObject.FindGameObjectsWithTag ("Enemy");
+		enemycount = enemies.Length;
 
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		Enemye = GameObject.FindGameObjectsWithTag ("Enemy");
-		enemycount = Enemye.Length;
+		enemies = GameObject.FindGameObjectsWithTag ("Enemy");
+		enemycount = enemies.Length;
 	
 	}
 
