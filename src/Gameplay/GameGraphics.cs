@@ -36,7 +36,7 @@ namespace Gameplay{
 
 		private bool pauseButton = true;
 
-		private bool isAddShowing = true;
+		private bool isAdShowing = true;
 
 		private int enemycount;
 
@@ -164,9 +164,9 @@ namespace Gameplay{
 				GUI.DrawTexture (new Rect (Screen.width * 0.15f /* x pos*/, Screen.height * 0.06f /* y pos*/, Screen.width * 0.75f /* width*/
 				                          ,Screen.height * 0.9f /* height*/), Complete);
 				// The clear screen only consumes the flag and shows no ad.
-				if (isAddShowing) {
+				if (isAdShowing) {
 				
-					isAddShowing = false;
+					isAdShowing = false;
 
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.45f /* x pos*/, Screen.height * 0.425f /* y pos*/, Screen.width * 0.15f /* width*/
@@ -221,9 +221,9 @@ namespace Gameplay{
 				                          ,Screen.height * 0.9f /* height*/), GameOver);
 				// The ad shows once per screen. Resume sets the flag back so the next pause shows
 				// another.
-				if (isAddShowing) {
+				if (isAdShowing) {
 				    x.showInterstitial();
-					isAddShowing = false;
+					isAdShowing = false;
 
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.45f /* x pos*/, Screen.height * 0.5f /* y pos*/, Screen.width * 0.15f /* width*/
@@ -265,9 +265,9 @@ namespace Gameplay{
 				pauseButton = false;
 				GUI.DrawTexture (new Rect (Screen.width * 0.15f /* x pos*/, Screen.height * 0.06f /* y pos*/, Screen.width * 0.75f /* width*/
 				                          ,Screen.height * 0.9f /* height*/), PauseDialogue);
-				if (isAddShowing) {
+				if (isAdShowing) {
 					x.showInterstitial();
-					isAddShowing = false;
+					isAdShowing = false;
 
 				}
 
@@ -284,7 +284,7 @@ namespace Gameplay{
 						joyStick.SetActive (true);
 					}
 					health_control.enabled = true;
-					isAddShowing = true;
+					isAdShowing = true;
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.45f /* x pos*/, Screen.height * 0.55f /* y pos*/, Screen.width * 0.15f /* width*/
 				                          ,Screen.height * 0.1f /* height*/), string.Empty, guiSkin.customStyles [0])) {
