@@ -118,7 +118,7 @@ namespace Gameplay{
 			
 			if (!pause && !level_fail && !level_clear) {
 			  
-				GUI.Label (new Rect (Screen.width * 0.935f, /* x pos*/Screen.height * 0.03f /* y pos*/,Screen.width, Screen.height), string.Empty + kill, guiSkin.customStyles [4]);
+				GUI.Label (new Rect (Screen.width * 0.935f, /* x pos*/Screen.height * 0.03f /* y pos*/,Screen.width, Screen.height), "" + kill, guiSkin.customStyles [4]);
 			
 				// wave is always 1, so wave1 is always true and the label always reads "1".
 				int wave = 1;
